@@ -1,0 +1,34 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class roboscript : MonoBehaviour
+{
+
+    public Animator anim;   
+   
+
+    void Start()
+    {
+        anim = GetComponent<Animator>();
+     
+    }
+
+    IEnumerator buyproduct1()
+    {
+       
+        anim.SetBool("attack", true);
+        yield return new WaitForSeconds(3.5f);
+        anim.SetBool("attack", false);
+    }
+
+    void Update()
+    {
+        // GetButton is true on every held frame, so a new run starts each frame. Each run clears
+        // attack 3.5 s after it began.
+        if (CFInput.GetButton("Fire2"))
+        {
+            StartCoroutine(buyproduct1());
+        }
+    }
+}
