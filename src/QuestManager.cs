@@ -305,12 +305,14 @@ public class QuestManager : MonoBehaviour {
 					timerCount = 90;
 				}
 			}
-			// time is only checked here. It is lowered by TimeRoutine, so this branch fires once
-			// per run until decreaseTime is set back to true.
+			// TimeRoutine lowers time by one a tick, one run at a time; when time runs out the
+			// quest restarts through TimeUp.
 			if (!pause && decreaseTime) {
 				if (time <= 1) {
 					TimeUp ();
 					decreaseTime = false;
+				} else {
+					StartCoroutine (TimeRoutine ());
 				}
 			}
 			if(Input.GetKeyDown(KeyCode.L))

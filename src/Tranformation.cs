@@ -586,6 +586,25 @@ public class Tranformation : MonoBehaviour
 
     //==========================================Bike ==========================
 
+    /// <summary>
+    /// Gets on the bike shown by show_bikeDriveButton: a bike is made from bike_prefeb in its
+    /// place, and bike_cam follows it.
+    /// </summary>
+    public void bikein()
+    {
+        GetComponent<dogsactive>().getActivePlayer().SetActive(false);
+        GetComponent<dogsactive>().getActiveJoystick().SetActive(false);
+        GetComponent<dogsactive>().getActiveCamera().SetActive(false);
+        dynamic_bike = Instantiate(bike_prefeb, bike.transform.position, bike.transform.rotation);
+        bike_cam.GetComponent<VehicleCamera>().target = dynamic_bike.transform;
+        bike_cam.gameObject.SetActive(true);
+        bike_canvas.gameObject.SetActive(true);
+        bike_in_btn.gameObject.SetActive(false);
+        bike_out_btn.gameObject.SetActive(true);
+        MainControl.SetActive(false);
+        driving = true;
+    }
+
     public void bikeout()
     {
         btn_laser.gameObject.SetActive(true);

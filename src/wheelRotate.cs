@@ -14,7 +14,8 @@ public class wheelRotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Only the first wheel turns, at (0, 4, 400) degrees per second with speed 4.
-        Wheels[0].transform.Rotate(new Vector3(0, 1, 100) * Time.deltaTime * speed);
+        // Every wheel turns, at (0, 4, 400) degrees per second with speed 4.
+        foreach (Transform wheel in Wheels)
+            wheel.transform.Rotate(new Vector3(0, 1, 100) * Time.deltaTime * speed);
     }
 }
