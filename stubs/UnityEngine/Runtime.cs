@@ -44,16 +44,18 @@ namespace UnityEngine
             Application.requestedURL = Application.requestedLevel = null;
         }
 
-        public static void Run(float seconds, float step = 0.02f)
+        // Frames of 0.02 s for that long.
+        public static void Run(float seconds)
         {
-            for (int i = (int)Math.Round(seconds / step); i > 0; i--) Frame(step);
+            for (int i = (int)Math.Round(seconds / 0.02f); i > 0; i--) Frame();
         }
 
-        // Start once, then FixedUpdate, Update, coroutines, invokes, LateUpdate, and the destroys.
-        public static void Frame(float seconds = 0.02f)
+        // One frame of 0.02 s: Start once, then FixedUpdate, Update, coroutines, invokes,
+        // LateUpdate, and the destroys.
+        public static void Frame()
         {
             frame++;
-            Time.deltaTime = seconds * Time.timeScale;
+            Time.deltaTime = 0.02f * Time.timeScale;
             Time.now += Time.deltaTime;
             List<MonoBehaviour> scripts = objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour script in scripts.Where(s => !s.started).ToList())
