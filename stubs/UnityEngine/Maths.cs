@@ -9,7 +9,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y);
     }
 
     public struct Vector3
@@ -26,7 +25,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => N.Vector3.Subtract(a, b);
         public static Vector3 operator *(Vector3 v, float d) => N.Vector3.Multiply(v, d);
         public static Vector3 operator *(float d, Vector3 v) => N.Vector3.Multiply(v, d);
-        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
     public struct Quaternion

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -26,16 +25,10 @@ namespace UnityEngine
             if (obj) Engine.destroyQueue.Add(obj);
         }
 
-        // An active copy with its children and components; references inside the copied hierarchy
-        // point at the copy.
+        // An active copy with its children and components.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            var copies = new Dictionary<Object, Object>();
-            GameObject copy = original.Copy(null, copies);
-            foreach (Component c in copies.Values.OfType<Component>())
-                for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (f.GetValue(c) is Object o && copies.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
+            GameObject copy = original.Copy(null);
             copy.name = original.name + "(Clone)";
             copy.SetActive(true);
             copy.transform.position = position;
@@ -55,7 +48,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
 
-        public GameObject(string name = "New Game Object")
+        public GameObject(string name)
         {
             this.name = name;
             transform = Attach(new Transform());
@@ -90,11 +83,9 @@ namespace UnityEngine
                 Engine.Call(script, methodName, value);
         }
 
-        internal GameObject Copy(Transform parent, Dictionary<Object, Object> copies)
+        internal GameObject Copy(Transform parent)
         {
             var copy = new GameObject(name) { active = active, tag = tag };
-            copies[this] = copy;
-            copies[transform] = copy.transform;
             copy.transform.parent = parent;
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
@@ -103,9 +94,9 @@ namespace UnityEngine
             {
                 Component clone = (Component)c.MemberwiseCloneOf();
                 if (clone is MonoBehaviour m) m.started = false;
-                copies[c] = copy.Attach(clone);
+                copy.Attach(clone);
             }
-            foreach (Transform child in transform.children) child.gameObject.Copy(copy.transform, copies);
+            foreach (Transform child in transform.children) child.gameObject.Copy(copy.transform);
             return copy;
         }
 
