@@ -588,14 +588,17 @@ public class Tranformation : MonoBehaviour
 
     /// <summary>
     /// Gets on the bike shown by show_bikeDriveButton: a bike is made from bike_prefeb in its
-    /// place, and bike_cam follows it.
+    /// place, the bike shown is taken out of play, and bike_cam follows the new one.
     /// </summary>
     public void bikein()
     {
+        btn_laser.gameObject.SetActive(false);
+        GetComponent<flying>().btn_flyin.gameObject.SetActive(false);
         GetComponent<dogsactive>().getActivePlayer().SetActive(false);
         GetComponent<dogsactive>().getActiveJoystick().SetActive(false);
         GetComponent<dogsactive>().getActiveCamera().SetActive(false);
         dynamic_bike = Instantiate(bike_prefeb, bike.transform.position, bike.transform.rotation);
+        Destroy(bike);
         bike_cam.GetComponent<VehicleCamera>().target = dynamic_bike.transform;
         bike_cam.gameObject.SetActive(true);
         bike_canvas.gameObject.SetActive(true);

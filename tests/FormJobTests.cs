@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -111,9 +112,15 @@ public class FormJobTests : SceneTest
     public void BikeIsRiddenAndLeftAsADummy()
     {
         Play(0);
+        Vector3 parked = scene.bike.transform.position;
+        Button fly = scene.gameManager.GetComponent<flying>().btn_flyin;
         forms.show_bikeDriveButton(scene.bike);
         Assert.True(On(forms.bike_in_btn));
         forms.bikein();
+        Engine.Frame();
+        Assert.False(scene.bike);
+        Assert.False(forms.btn_laser.activeSelf);
+        Assert.False(On(fly));
         Assert.False(scene.hero.activeSelf);
         Assert.False(On(forms.bike_in_btn));
         Assert.True(On(forms.bike_out_btn));
@@ -121,14 +128,16 @@ public class FormJobTests : SceneTest
         Assert.True(On(forms.bike_cam));
         Transform ridden = forms.bike_cam.GetComponent<VehicleCamera>().target;
         Assert.Equal("BikePrefab(Clone)", ridden.name);
-        Assert.Equal(scene.bike.transform.position.x, ridden.position.x);
+        Assert.Equal(parked.x, ridden.position.x);
         Assert.False(forms.MainControl.activeSelf);
 
         forms.bikeout();
         Engine.Frame();
         Assert.False(ridden);
         Assert.True(scene.hero.activeSelf);
-        Assert.Equal(scene.bike.transform.position.x + 5, scene.hero.transform.position.x);
+        Assert.Equal(parked.x + 5, scene.hero.transform.position.x);
+        Assert.True(forms.btn_laser.activeSelf);
+        Assert.True(On(fly));
         Assert.False(On(forms.bike_canvas));
         Assert.False(On(forms.bike_cam));
         Assert.True(forms.MainControl.activeSelf);
