@@ -41,6 +41,7 @@ public class GameScene
 
         // The player: the robot dog "Hero1", and the spider walker and truck it turns into.
         hero = Form("Hero1", true);
+        hero.tag = "Player";
         Make("par", hero.transform, false);
         Make("ActionCamera", hero.transform, false);
         AttackTriggerC attack = hero.GetComponent<AttackTriggerC>();
@@ -147,6 +148,11 @@ public class GameScene
         forms.white_car = Vehicle("WhiteCar", false);
         forms.red_car = Vehicle("RedCar", false);
         forms.bike_prefeb = Vehicle("BikePrefab", false);
+        foreach (GameObject driven in new[] { forms.yellow_car, forms.white_car, forms.red_car, forms.bike_prefeb })
+        {
+            driven.AddComponent<BoxCollider>();
+            driven.AddComponent<Rigidbody>();
+        }
         forms.yellowdummy = Dummy("YellowDummy");
         forms.whitedummy = Dummy("WhiteDummy");
         forms.reddummy = Dummy("RedDummy");
@@ -160,7 +166,7 @@ public class GameScene
         forms.rccCanvas = Make("RCCCanvas", null, false);
 
         // The other scripts' objects.
-        carControlled = Make("Hero1");
+        carControlled = Make<BoxCollider>("Hero1").gameObject;
         carControlled.AddComponent<Rigidbody>();
         carControlled.AddComponent<Manager>().gameManager = gameManager;
         carControlled.AddComponent<CarControl>();
@@ -220,6 +226,8 @@ public class GameScene
 
         Placeholders(quest);
         Placeholders(forms);
+        // The buttons and panel that the scripts only hide, or show only after a first change.
+        foreach (Component shown in new Component[] { forms.board_in, forms.TruckIn, quest.panel, quest.runfa }) shown.gameObject.SetActive(true);
     }
 
     /// <summary>

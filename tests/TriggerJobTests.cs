@@ -41,6 +41,17 @@ public class TriggerJobTests : SceneTest
     }
 
     [Fact]
+    public void Level2QuestIsWonFromTheStartByItsTrigger()
+    {
+        PlayerPrefs.SetInt("Quest", 12);
+        Engine.Frame();
+        Enter(scene.pillow);
+        Engine.Run(8.1f);
+        Assert.True(On(quest.successBox));
+        Assert.Equal(13, PlayerPrefs.GetInt("Quest"));
+    }
+
+    [Fact]
     public void CarInHandsControlToTheZoneCar()
     {
         Play(0);
