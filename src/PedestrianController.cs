@@ -23,9 +23,8 @@ public class PedestrianController:MonoBehaviour
 
     void UpdateSpeed(out float carSpeed) 
     {
-        // The AI's speed is the world-space z velocity, not the speed along the pedestrian's
-        // facing.
-        carSpeed = body.velocity.z;
+        // The AI's speed is the speed along the pedestrian's facing.
+        carSpeed = Vector3.Dot(body.velocity, transform.forward);
     }
 
     void OnAIUpdate(float steering, float brake, float throttle, bool isUpSideDown) 

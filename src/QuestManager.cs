@@ -220,7 +220,7 @@ public class QuestManager : MonoBehaviour {
 	void Update ()
 	{
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				EscapePause ();
 			}
 		}
@@ -271,9 +271,9 @@ public class QuestManager : MonoBehaviour {
 				}
 			}
 
-			// Escape only turns pause on while fewer than two target slots are finished. Otherwise
-			// it turns pause off.
-			if(Input.GetKeyDown(KeyCode.Escape))
+			// Off Android, Escape only turns pause on while fewer than two target slots are
+			// finished. Otherwise it turns pause off. On Android, EscapePause handles it.
+			if(Input.GetKeyDown(KeyCode.Escape) && Application.platform != RuntimePlatform.Android)
 			{
 				
 				if(pause == false && counter<2)
@@ -296,12 +296,13 @@ public class QuestManager : MonoBehaviour {
 					allowTimer = false;
 				} else {
 					// Countdown reached zero: collection targets are removed, the label is hidden,
-					// and the quest is restarted through TimeUp. The count is set back to 90 for
-					// the next attempt.
+					// and, unless the player died (GameOver, as above), the quest is restarted
+					// through TimeUp. The count is set back to 90 for the next attempt.
 					allowTimer = false;
 					GetComponent<CollectionQuest> ().removeOnTimeUp ();
 					timerLabel.gameObject.SetActive (false);
-					TimeUp ();
+					if (!death)
+						TimeUp ();
 					timerCount = 90;
 				}
 			}
@@ -1252,7 +1253,6 @@ public class QuestManager : MonoBehaviour {
 	{
 		Application.OpenURL ("market://details?id=" + Adpack.PACKAGE_NAME);
 		rateBox.gameObject.SetActive (false);
-		startNext ();
 		Time.timeScale = 1;
 	}
 

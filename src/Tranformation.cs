@@ -239,6 +239,7 @@ public class Tranformation : MonoBehaviour
         // be reused next time.
         dynamic_car.transform.position = new Vector3(500, -15, 500);
         board_in.gameObject.SetActive(true);
+        Fly.gameObject.SetActive(true);
         WalkFromDrive.gameObject.SetActive(false);
         WalkFromDrive_its.gameObject.SetActive(false);
         Drive.gameObject.SetActive(false);

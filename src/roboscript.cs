@@ -24,9 +24,9 @@ public class roboscript : MonoBehaviour
 
     void Update()
     {
-        // GetButton is true on every held frame, so a new run starts each frame. Each run clears
-        // attack 3.5 s after it began.
-        if (CFInput.GetButton("Fire2"))
+        // GetButton is true on every held frame; a new run starts only once the last one has
+        // cleared attack, 3.5 s after it began.
+        if (CFInput.GetButton("Fire2") && !anim.GetBool("attack"))
         {
             StartCoroutine(buyproduct1());
         }

@@ -27,7 +27,6 @@ public class tsad : MonoBehaviour
             gameObject.transform.Translate(Vector3.forward * 6 * Time.deltaTime);
             gameObject.transform.Translate(Vector3.up * 4 * Time.deltaTime);
             gameObject.transform.Rotate(new Vector3(0f, 0f, -10f));
-            StartCoroutine(TranslateTime());
         }
     }
     public void OnTriggerEnter(Collider other)
@@ -78,6 +77,7 @@ public class tsad : MonoBehaviour
         print(string.Empty + Player);
         yield return new WaitForSeconds(0.5f);
         Force = true;
+        StartCoroutine(TranslateTime());
         GetComponent<MapMarker>().isActive = false;
         GameManager.GetComponent<dogsactive>().germanshepherds.GetComponent<AttackTriggerC>().mainModel.GetComponent<Animator>().SetBool("kick", false);
         GetComponent<BoxCollider>().enabled = false;

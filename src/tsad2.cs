@@ -24,7 +24,6 @@ public class tsad2 : MonoBehaviour
             gameObject.transform.Translate(Vector3.forward * 6 * Time.deltaTime);
             gameObject.transform.Translate(Vector3.up * 4 * Time.deltaTime);
             gameObject.transform.Rotate(new Vector3(0f, 0f, -10f));
-            StartCoroutine(TranslateTime());
         }
     }
     public void OnTriggerEnter(Collider other)
@@ -74,6 +73,7 @@ public class tsad2 : MonoBehaviour
         GameManager.GetComponent<dogsactive>().models[gameplay.count].GetComponent<Animator>().SetBool("kick", true);
         yield return new WaitForSeconds(0.5f);
         Force = true;
+        StartCoroutine(TranslateTime());
         GetComponent<MapMarker>().isActive = false;
         GameManager.GetComponent<dogsactive>().models[gameplay.count].GetComponent<Animator>().SetBool("kick", false);
         // Disabling the collider stops further trigger enter and exit events, so the button stays

@@ -17,6 +17,7 @@ public class waterscript : MonoBehaviour
     public Transform Attackpoint;
     public GameObject Melee;
     public Image FailedPanel;
+    bool falling;
 
     // Start is called before the first frame update
     void Start()
@@ -45,7 +46,8 @@ public class waterscript : MonoBehaviour
         }
     }
     /// <summary>
-    /// Runs every physics step while overlapping water, so a new Wese_E starts each step.
+    /// Runs every physics step while overlapping water; Wese_E passes over the steps while one fall
+    /// is pending.
     /// </summary>
     public void OnTriggerStay(Collider other)
     {
@@ -63,6 +65,9 @@ public class waterscript : MonoBehaviour
     IEnumerator Wese_E()
     {
 
+        if (falling)
+            yield break;
+        falling = true;
         yield return null;
         if (skip_count == 0)
         {
@@ -77,5 +82,6 @@ public class waterscript : MonoBehaviour
             FailedPanel.gameObject.SetActive(true);
         // With timeScale at 0, WaitForSeconds waits stall until it is restored.
         Time.timeScale = 0;
+        falling = false;
     }
 }

@@ -154,6 +154,12 @@ public class QuestJobTests : SceneTest
         Input.SetKey(KeyCode.Escape, false);
         Assert.Equal(0, Time.timeScale);
         Assert.True(On(quest.pauseWindow));
+        Input.SetKey(KeyCode.Escape, true);
+        Engine.Frame();
+        Engine.Frame();
+        Input.SetKey(KeyCode.Escape, false);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(On(quest.pauseWindow));
     }
 
     [Fact]
@@ -224,7 +230,9 @@ public class QuestJobTests : SceneTest
     public void RateUsOpensTheStorePageAndMovesOn()
     {
         Play(2);
-        quest.rateBox.gameObject.SetActive(true);
+        quest.reached("Hero1");
+        Engine.Run(8.2f);
+        Assert.True(On(quest.rateBox));
         quest.RateUs();
         Assert.Equal("market://details?id=" + Adpack.PACKAGE_NAME, Application.requestedURL);
         Assert.False(On(quest.rateBox));

@@ -28,7 +28,7 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
-    public void CountdownShowsItsFirstTickAndEndsInGameOverThenTimeUp()
+    public void CountdownShowsItsFirstTickAndEndsInGameOverWithoutARestart()
     {
         Play(1);
         Assert.Equal("89", quest.timerText.text);
@@ -38,7 +38,7 @@ public class RuleTests : SceneTest
         Engine.Run(1.1f);
         Assert.False(scene.collectable.activeSelf);
         Assert.False(On(quest.timerLabel));
-        Assert.True(quest.pause);
+        Assert.False(quest.pause);
         Engine.Run(2);
         Assert.True(On(quest.gameOver));
     }

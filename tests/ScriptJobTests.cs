@@ -64,6 +64,12 @@ public class ScriptJobTests : SceneTest
         scene.pedestrian.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 5);
         Engine.Frame();
         Assert.Equal(0, animator.GetFloat("Speed"));
+
+        // Walking fast along its own facing, which is the world's x axis, it brakes too.
+        scene.pedestrian.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
+        scene.pedestrian.GetComponent<Rigidbody>().velocity = new Vector3(5, 0, 0);
+        Engine.Frame();
+        Assert.Equal(0, animator.GetFloat("Speed"));
     }
 
     [Fact]
@@ -136,10 +142,12 @@ public class ScriptJobTests : SceneTest
         Play(0);
         GameObject water = scene.water;
         scene.hero.SendMessage("OnTriggerStay", water.GetComponent<Collider>());
+        scene.hero.SendMessage("OnTriggerStay", water.GetComponent<Collider>());
         Assert.False(On(quest.canvas));
         Engine.Frame();
         waterscript fall = scene.hero.GetComponent<waterscript>();
         Assert.True(On(fall.FailedPanel));
+        Assert.False(On(quest.skipWindow));
         Assert.Equal(0, Time.timeScale);
 
         scene.hero.SendMessage("OnTriggerStay", water.GetComponent<Collider>());

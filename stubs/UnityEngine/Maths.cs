@@ -25,6 +25,7 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => N.Vector3.Subtract(a, b);
         public static Vector3 operator *(Vector3 v, float d) => N.Vector3.Multiply(v, d);
         public static Vector3 operator *(float d, Vector3 v) => N.Vector3.Multiply(v, d);
+        public static float Dot(Vector3 a, Vector3 b) => N.Vector3.Dot(a, b);
     }
 
     public struct Quaternion
