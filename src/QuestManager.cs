@@ -704,8 +704,8 @@ public class QuestManager : MonoBehaviour {
 
 			}
 		}
-		// setPanel compares floats exactly, so the panel only grows when pivotPoint lands on one
-		// of the listed values.
+		// setPanel grows the panel when five or six icons are shown, where pivotPoint lands on
+		// -246.67 or -334.03.
 		setPanel (pivotPoint);
 	}
 
@@ -1160,11 +1160,11 @@ public class QuestManager : MonoBehaviour {
 
 	public void setPanel (float pivot)
 	{
-		if (pivot == -206.67f) {
+		if (pivot == -246.67f) {
 			panel.rectTransform.sizeDelta = new Vector3 (panel.rectTransform.sizeDelta.x, panel.rectTransform.sizeDelta.y + 125);
 			panel.transform.localPosition = new Vector3 (panel.transform.localPosition.x, panel.transform.localPosition.y - 25);
 		}
-		if (pivot == -294.03f) {
+		if (pivot == -334.03f) {
 			panel.rectTransform.sizeDelta = new Vector3 (panel.rectTransform.sizeDelta.x, panel.rectTransform.sizeDelta.y + 150);
 			panel.transform.localPosition = new Vector3 (panel.transform.localPosition.x, panel.transform.localPosition.y - 25);
 		}
