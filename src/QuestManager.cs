@@ -853,13 +853,6 @@ public class QuestManager : MonoBehaviour {
 	/// </summary>
 	void settingPositions (int quest)
 	{
-		float rotationATX = 0;
-		float rotationATY = 0;
-		float rotationATZ = 0;
-		rotationATX = players [gameplay.count].gameObject.transform.eulerAngles.x;
-		rotationATY = players [gameplay.count].gameObject.transform.eulerAngles.y;
-		rotationATZ = players [gameplay.count].gameObject.transform.eulerAngles.z;
-		
 		if (quest == 0) {
 			players [gameplay.count].gameObject.transform.position = zonePositions [0].transform.position;
 			players [gameplay.count].gameObject.transform.rotation = zonePositions [0].transform.rotation;
@@ -1097,7 +1090,7 @@ public class QuestManager : MonoBehaviour {
 				Amount [i]--;
 
 				for (int j = 0; j < animals.Length; j++) {
-					if (animals [j].gameObject.name.ToString ().Equals (targetName)) {
+					if (animals [j].gameObject.name.Equals (targetName)) {
 						animals [j].gameObject.GetComponentInChildren<Text> ().text = Amount [i].ToString ();
 						break;
 					}
@@ -1112,7 +1105,7 @@ public class QuestManager : MonoBehaviour {
 			if (targetName.Equals (target [i]) && Amount [i] > 0) {
 				Amount [i]--;
 				for (int j = 0; j < animals.Length; j++) {
-					if (animals [j].gameObject.name.ToString ().Equals (targetName)) {
+					if (animals [j].gameObject.name.Equals (targetName)) {
 						animals [j].gameObject.GetComponentInChildren<Text> ().text = Amount [i].ToString ();
 						break;
 					}
@@ -1129,7 +1122,7 @@ public class QuestManager : MonoBehaviour {
 				Amount [i]--;
 		
 				for (int j = 0; j < animals.Length; j++) {
-					if (animals [j].gameObject.name.ToString ().Equals (targetName)) {
+					if (animals [j].gameObject.name.Equals (targetName)) {
 						animals [j].gameObject.GetComponentInChildren<Text> ().text = Amount [i].ToString ();
 						break;
 					}
@@ -1417,7 +1410,7 @@ public class QuestManager : MonoBehaviour {
 	/// </summary>
 	public void showSuccessBox ()
 	{
-		int quest = GetComponent<QuestManager> ().getQuestID ();
+		int quest = getQuestID ();
 		if (quest == 2) {
 			rateBox.gameObject.SetActive (true);
 		} else if (quest == 3) {
@@ -1588,8 +1581,7 @@ public class QuestManager : MonoBehaviour {
 		
 		if (FireCount == 0) {
 	
-			Quaternion newrotation = transform.rotation;
-			GameObject Water = Instantiate (WaterShower, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.position, newrotation) as GameObject;
+			GameObject Water = Instantiate (WaterShower, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.position, transform.rotation);
 			zone5enemies.transform.GetChild(0).GetChild (4).gameObject.SetActive (false);
 			// The water effect stays for one scaled second before the scene switches and the
 			// effect is destroyed.
@@ -1601,7 +1593,7 @@ public class QuestManager : MonoBehaviour {
 			joystick.gameObject.SetActive (true);
 			FireCount++;
 		} else if (FireCount == 1) {
-			GameObject Water = Instantiate (WaterShower, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.position, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.rotation) as GameObject;
+			GameObject Water = Instantiate (WaterShower, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.position, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.rotation);
 			zone5enemies.transform.GetChild(0).GetChild (5).gameObject.SetActive (false);
 			yield return new WaitForSeconds (1);
 			zone5enemies.transform.GetChild(0).GetChild (1).gameObject.SetActive (false);
@@ -1611,7 +1603,7 @@ public class QuestManager : MonoBehaviour {
 			joystick.gameObject.SetActive (true);
 			FireCount++;	
 		} else if (FireCount == 2) {
-			GameObject Water = Instantiate (WaterShower, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.position, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.rotation) as GameObject;
+			GameObject Water = Instantiate (WaterShower, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.position, players [gameplay.count].GetComponent<AttackTriggerC> ().attackPoint.rotation);
 			zone5enemies.transform.GetChild(0).GetChild (6).gameObject.SetActive (false);
 			yield return new WaitForSeconds (1);
 			zone5enemies.transform.GetChild(0).GetChild (2).gameObject.SetActive (false);

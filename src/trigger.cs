@@ -121,14 +121,14 @@ public class trigger : MonoBehaviour
                     }
                     if (other.gameObject.name == "Hero1")
                     {
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(0).GetComponent<TransLate>().enabled = false;
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(0).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
+                        qms.zone4enemies.transform.GetChild(0).GetComponent<TransLate>().enabled = false;
+                        qms.zone4enemies.transform.GetChild(0).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
 
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(1).GetComponent<TransLate>().enabled = false;
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(1).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
+                        qms.zone4enemies.transform.GetChild(1).GetComponent<TransLate>().enabled = false;
+                        qms.zone4enemies.transform.GetChild(1).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
 
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(2).GetComponent<TransLate>().enabled = false;
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(2).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
+                        qms.zone4enemies.transform.GetChild(2).GetComponent<TransLate>().enabled = false;
+                        qms.zone4enemies.transform.GetChild(2).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
                         other.gameObject.GetComponent<AttackTriggerC>().mainModel.GetComponent<Animator>().SetBool("run", false);
                         qms.reached("Hero1");
                     }
@@ -139,14 +139,14 @@ public class trigger : MonoBehaviour
                     // quest.
                     if (other.gameObject.name == "Hero1")
                     {
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(0).GetComponent<TransLate>().enabled = false;
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(0).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
+                        qms.zone4enemies.transform.GetChild(0).GetComponent<TransLate>().enabled = false;
+                        qms.zone4enemies.transform.GetChild(0).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
 
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(1).GetComponent<TransLate>().enabled = false;
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(1).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
+                        qms.zone4enemies.transform.GetChild(1).GetComponent<TransLate>().enabled = false;
+                        qms.zone4enemies.transform.GetChild(1).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
 
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(2).GetComponent<TransLate>().enabled = false;
-                        qms.GetComponent<QuestManager>().zone4enemies.transform.GetChild(2).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
+                        qms.zone4enemies.transform.GetChild(2).GetComponent<TransLate>().enabled = false;
+                        qms.zone4enemies.transform.GetChild(2).GetChild(0).GetComponent<Animator>().SetBool("Run", false);
 
                         other.gameObject.GetComponent<AttackTriggerC>().mainModel.GetComponent<Animator>().SetBool("run", false);
                         qms.reached("Hero1");
