@@ -911,7 +911,7 @@ public class QuestManager : MonoBehaviour {
 			questId = 10;
 		}
 		this.questId = questId;
-		bool temp = GetComponent<Quests> ().setQuest (questId);
+		bool questFound = GetComponent<Quests> ().setQuest (questId);
 		disableEnemies ();
 		activatingEnemies (questId);
 		settingPositions (questId);
@@ -955,7 +955,7 @@ public class QuestManager : MonoBehaviour {
 			panel.gameObject.SetActive (false);
 			StartCoroutine (waitForCutScene (4));
 		}
-		if (temp) {
+		if (questFound) {
 			StartCoroutine (IdleWait ());
 
 			startQuest = true;

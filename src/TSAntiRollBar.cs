@@ -8,8 +8,8 @@ public class TSAntiRollBar : MonoBehaviour
     private void FixedUpdate()
     {
         // Compressions of 0.10 and 0.05 give 0.05 × 6000 = 300. The two wheels get +300 and −300.
-        var compression = (wheel1.compression - wheel2.compression) * coefficient;
-        wheel1.AntiRollBarForce = compression;
-        wheel2.AntiRollBarForce = -compression;
+        var force = (wheel1.compression - wheel2.compression) * coefficient;
+        wheel1.AntiRollBarForce = force;
+        wheel2.AntiRollBarForce = -force;
     }
 }

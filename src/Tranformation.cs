@@ -217,7 +217,7 @@ public class Tranformation : MonoBehaviour
         // without regard to case. A name matching none leaves dummy_obj unchanged.
         if (Regex.IsMatch(vehicle.transform.name, "yellow", RegexOptions.IgnoreCase))
         {
-            // dynamic_car must be set by drive_yellow; its child at index 1 supplies the dummy's
+            // dynamic_car must be set by drive_its_car; its child at index 1 supplies the dummy's
             // rotation.
             dummy_obj = Instantiate(yellowdummy, dynamic_car.transform.position, dynamic_car.transform.GetChild(1).transform.rotation); //spawn robot car   
             dummy_obj.GetComponent<BoxCollider>().enabled = true;
@@ -343,28 +343,28 @@ public class Tranformation : MonoBehaviour
         if (Regex.IsMatch(vehicle.transform.name, "yellow", RegexOptions.IgnoreCase))
         {
 
-            drive_yellow("yellow");
+            drive_its_car("yellow");
         }
         else if (Regex.IsMatch(vehicle.transform.name, "white", RegexOptions.IgnoreCase))
         {
 
-            drive_yellow("white");
+            drive_its_car("white");
         }
         else if (Regex.IsMatch(vehicle.transform.name, "red", RegexOptions.IgnoreCase))
         {
 
 
-            drive_yellow("red");
+            drive_its_car("red");
         }
     }
 
 
-    #region driveYellowRobot
+    #region driveItsCar
     /// <summary>
-    /// Handles all three colours despite its name. The prebuilt car takes the nearby vehicle's
-    /// position and rotation, and the nearby vehicle is moved to (0, 0, 50).
+    /// Handles all three colours. The prebuilt car takes the nearby vehicle's position and
+    /// rotation, and the nearby vehicle is moved to (0, 0, 50).
     /// </summary>
-    void drive_yellow(string car)
+    void drive_its_car(string car)
     {
         if (car == "yellow")
         {

@@ -14,7 +14,7 @@ public class roboscript : MonoBehaviour
      
     }
 
-    IEnumerator buyproduct1()
+    IEnumerator playAttack()
     {
        
         anim.SetBool("attack", true);
@@ -28,7 +28,7 @@ public class roboscript : MonoBehaviour
         // cleared attack, 3.5 s after it began.
         if (CFInput.GetButton("Fire2") && !anim.GetBool("attack"))
         {
-            StartCoroutine(buyproduct1());
+            StartCoroutine(playAttack());
         }
     }
 }

@@ -65,7 +65,7 @@ public class trigger : MonoBehaviour
                 print(other.gameObject);
                 qms.joystick.gameObject.SetActive(false);
                 qms.runfa.gameObject.SetActive(false);
-                StartCoroutine(PickPillowObj());
+                StartCoroutine(ShowDoorHints());
             }
             if (PickPillow == true)
             {
@@ -196,7 +196,7 @@ public class trigger : MonoBehaviour
     /// Shows Level2DoorInfo children 0 to 6 one at a time, 4 s each. After a further 2 s gap, that
     /// is 7 × 4 + 2 = 30 s before the quest is reported. At least seven children are required.
     /// </summary>
-    IEnumerator PickPillowObj()
+    IEnumerator ShowDoorHints()
     {
         qms.Level2DoorInfo.gameObject.SetActive(true);
         qms.Level2DoorInfo.transform.GetChild(0).gameObject.SetActive(true);

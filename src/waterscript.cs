@@ -42,12 +42,12 @@ public class waterscript : MonoBehaviour
         if (other.gameObject.CompareTag("wat"))
         {
             qms.hideGUI();
-            StartCoroutine(Wese_E());
+            StartCoroutine(FallIntoWater());
         }
     }
     /// <summary>
-    /// Runs every physics step while overlapping water; Wese_E passes over the steps while one fall
-    /// is pending.
+    /// Runs every physics step while overlapping water; FallIntoWater passes over the steps while
+    /// one fall is pending.
     /// </summary>
     public void OnTriggerStay(Collider other)
     {
@@ -55,14 +55,14 @@ public class waterscript : MonoBehaviour
         if (other.gameObject.CompareTag("Water"))
         {
             qms.hideGUI();
-            StartCoroutine(Wese_E());
+            StartCoroutine(FallIntoWater());
 
             print("pani aa gya e");
         }
 
     }
 
-    IEnumerator Wese_E()
+    IEnumerator FallIntoWater()
     {
 
         if (falling)
